@@ -32,7 +32,8 @@ public class MillRotation : MonoBehaviour
             var max = 2f;
             if (currentRotation < -max || currentRotation > max)
             {
-                // Past either bound, the total twitch is set to +max, e.g. 2.3 turns back 0.3.
+                // Past either bound, the total twitch is clamped to it, e.g. 2.3 turns back 0.3.
+                if (currentRotation < 0) max = -max;
                 sails.Rotate(new Vector3(0, 1, 0), -(currentRotation - max));
                 currentRotation += -(currentRotation - max);
             }

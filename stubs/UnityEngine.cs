@@ -69,7 +69,6 @@ public class MonoBehaviour : Component
     static List<(double at, System.Action call)> calls = new();
     static List<GameObject> doomed = new();
 
-    // The engine's loop: one frame.
     public static void Frame(float dt, params KeyCode[] keys)
     {
         now += Time.deltaTime = dt;
@@ -85,7 +84,6 @@ public class MonoBehaviour : Component
     public void Invoke(string method, float delay) => calls.Add((now + delay, () => Call(method)));
     public static void Destroy(GameObject g) => doomed.Add(g);
 
-    // By name, as the engine does.
     public void Call(string method, params object[] args) =>
         GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic)?.Invoke(this, args);
 }
